@@ -74,6 +74,7 @@ public class canvas_status : MonoBehaviour
         act_audio();
         act_music();
         act_arrow();
+        act_buttons();
     }
 
     /// <summary>
