@@ -60,6 +60,13 @@ namespace UnityEngine
 
         static void Build()
         {
+            if (!scenes.ContainsKey(pending))
+            {
+                // As in Unity, an unknown scene is logged and the current one stays.
+                Console.WriteLine("Scene '" + pending + "' is not in the build.");
+                pending = null;
+                return;
+            }
             objects.Clear();
             routines.Clear();
             destroys.Clear();
