@@ -105,9 +105,7 @@ public static class Game
     static void Hub()
     {
         var data = Add<all_enemy>("all_enemy");
-        var gm = Add<game_meneger>("game_meneger");
-        gm.point_up = 3;
-        gm.enemy_sc = data;
+        var gm = Manager(data);
 
         var status = Add<canvas_status>("canvas");
         Wire(status, "lev_score text_level money all_points gun_pr damage_text crit main_gun up_gun_button "
@@ -184,13 +182,20 @@ public static class Game
         hud.en_sc = data;
         hud.por_en = Sprites("portrait_", 5);
 
-        var gm = Add<game_meneger>("game_meneger");
-        gm.point_up = 3;
-        gm.enemy_sc = data;
+        Manager(data);
 
         var clock = Add<clock_sound>("clock");
         clock.clock = clock.gameObject.AddComponent<AudioSource>();
         clock.gameObject.AddComponent<Collider2D>().size = new Vector3(0.5f, 0.5f, 0);
+    }
+
+    /// <summary>The game_meneger of a scene, with the skill points that a level-up gives.</summary>
+    static game_meneger Manager(all_enemy data)
+    {
+        var gm = Add<game_meneger>("game_meneger");
+        gm.point_up = 3;
+        gm.enemy_sc = data;
+        return gm;
     }
 
     /// <summary>
