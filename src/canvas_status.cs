@@ -47,9 +47,9 @@ public class canvas_status : MonoBehaviour
         // level_score reads as 0 until something saves it.
         lev_score.text = PlayerPrefs.GetInt("level_score").ToString() + "EXP";
 
-        panels[0].GetComponent<GameObject>();
-        panels[1].GetComponent<GameObject>();
-        panels[2].GetComponent<GameObject>();
+        panels[0].GetComponent<Transform>();
+        panels[1].GetComponent<Transform>();
+        panels[2].GetComponent<Transform>();
 
         Debug.Log(PlayerPrefs.GetInt("enemy_com").ToString());
 

@@ -123,7 +123,7 @@ public class end_game : MonoBehaviour
 
         }
 
-        if (state_enemy.dead == 2)
+        else if (state_enemy.dead == 2)
         {
             fon_end.SetActive(true);
             player.SetActive(false);

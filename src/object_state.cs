@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
@@ -141,7 +142,7 @@ public class object_state : MonoBehaviour
                             Debug.Log("Crit " + gameObject.tag);
                             text_anim.GetComponent<Animator>().SetBool("play", true);
                             player_damage.text = "CRIT";
-                            text_anim.GetComponent<Animator>().SetBool("play", false);
+                            StartCoroutine(stop_anim(text_anim));
                             state_enemy.crit_acc = false;
 
                         }
@@ -156,7 +157,7 @@ public class object_state : MonoBehaviour
 
                             text_anim.GetComponent<Animator>().SetBool("play", true);
                             player_damage.text = "-" + state_enemy.damage;
-                            text_anim.GetComponent<Animator>().SetBool("play", false);
+                            StartCoroutine(stop_anim(text_anim));
 
 
 
@@ -173,7 +174,7 @@ public class object_state : MonoBehaviour
 
                         text_anim.GetComponent<Animator>().SetBool("play", true);
                         player_damage.text = "MISS";
-                        text_anim.GetComponent<Animator>().SetBool("play", false);
+                        StartCoroutine(stop_anim(text_anim));
                     }
 
 
@@ -230,7 +231,7 @@ public class object_state : MonoBehaviour
                             Debug.Log("Crit " + gameObject.tag);
                             text_1_anim.GetComponent<Animator>().SetBool("play", true);
                             enemy_damage.text = "CRIT";
-                            text_1_anim.GetComponent<Animator>().SetBool("play", false);
+                            StartCoroutine(stop_anim(text_1_anim));
                             state_player.crit_acc = false;
 
                         }
@@ -245,7 +246,7 @@ public class object_state : MonoBehaviour
 
                             text_1_anim.GetComponent<Animator>().SetBool("play", true);
                             enemy_damage.text = "-" + state_player.damage;
-                            text_1_anim.GetComponent<Animator>().SetBool("play", false);
+                            StartCoroutine(stop_anim(text_1_anim));
 
 
 
@@ -262,7 +263,7 @@ public class object_state : MonoBehaviour
 
                         text_1_anim.GetComponent<Animator>().SetBool("play", true);
                         enemy_damage.text = "MISS";
-                        text_1_anim.GetComponent<Animator>().SetBool("play", false);
+                        StartCoroutine(stop_anim(text_1_anim));
                     }
                 }
 
@@ -322,6 +323,15 @@ public class object_state : MonoBehaviour
 
 
 
+    }
+
+    /// <summary>
+    /// Clears "play" a frame after it was set, so the Animator sees it once and the text plays.
+    /// </summary>
+    IEnumerator stop_anim(GameObject anim)
+    {
+        yield return null;
+        anim.GetComponent<Animator>().SetBool("play", false);
     }
 
     /// <summary>

@@ -96,7 +96,7 @@ public class GameTests
     [Fact]
     public void Hub_seeds_level_1_mirrors_the_saved_progress_and_points_the_way()
     {
-        Play("load_level Main_menu");
+        Assert.DoesNotContain("Exception", Output(() => Play("load_level Main_menu")));
         Assert.Equal("Level 1", PlayerPrefs.GetString("level"));
         Assert.Equal("Level 1", Text("text_level"));
         Assert.False(Shown("duel_arrow"));
@@ -200,7 +200,10 @@ public class GameTests
         Assert.DoesNotContain(Engine.Objects, o => o.name.EndsWith("(Clone)"));
 
         // Both fire at 8 s; the player every 3 s, the first opponent every 3.5 s; a shot lands 1 s later.
-        Do("wait 7.5");
+        // The damage text's "play" stands at the end of the hit's frame alone, so it plays once.
+        var text = Game.Find("enemy_damage").GetComponent<Animator>();
+        Assert.Equal(1, Enumerable.Range(0, 75).Count(_ => { Engine.Frame(); return text.GetBool("play"); }));
+        Do("wait 6");
         Assert.Equal((5f, 8f), (enemy.hp_obj, player.hp_obj));
         Assert.Equal(("-1", "-1"), (Text("enemy_damage"), Text("player_damage")));
 
@@ -253,6 +256,7 @@ public class GameTests
         var log = Output(() => Do("wait 10"));
         Assert.Equal("Dead Heat", Text("result"));
         Assert.Equal(1, log.Split("interstitial shown").Length - 1);
+        Assert.DoesNotContain("Ad not load", log);
         Assert.Equal(0, PlayerPrefs.GetInt("money"));
     }
 

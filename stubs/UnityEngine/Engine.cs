@@ -116,10 +116,10 @@ namespace UnityEngine
             touching = now;
         }
 
-        /// <summary>Runs a coroutine up to its next yield; a WaitForSeconds puts off the rest.</summary>
+        /// <summary>Runs a coroutine up to its next yield; the rest waits for the next frame, or a WaitForSeconds' time.</summary>
         internal static void Resume(MonoBehaviour owner, IEnumerator body)
         {
-            if (body.MoveNext()) routines.Add((owner, body, time + ((body.Current as WaitForSeconds)?.seconds ?? 0)));
+            if (body.MoveNext()) routines.Add((owner, body, time + ((body.Current as WaitForSeconds)?.seconds ?? Step / 2)));
         }
 
         internal static void StopCoroutines(GameObject go) => routines.RemoveAll(r => r.owner.gameObject == go);

@@ -53,7 +53,10 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component, new() => (T)Attach(new T());
 
-        public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+        /// <summary>As in Unity, only a component or an interface can be asked for.</summary>
+        public T GetComponent<T>() => typeof(Component).IsAssignableFrom(typeof(T)) || typeof(T).IsInterface
+            ? components.OfType<T>().FirstOrDefault()
+            : throw new System.ArgumentException("GetComponent requires that the requested component '" + typeof(T).Name + "' derives from MonoBehaviour or Component or is an interface.");
 
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 

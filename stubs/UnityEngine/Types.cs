@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: the small value types, helpers and components the scripts use.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -47,10 +48,15 @@ namespace UnityEngine
         public void Play() => isPlaying = true;
     }
 
-    /// <summary>No animation runs here: the parameters are only taken.</summary>
+    /// <summary>No animation runs here: the parameters are kept, and a frame's animation would see
+    /// them as they stand at its end.</summary>
     public class Animator : Component
     {
-        public void SetBool(string name, bool value) { }
+        readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
+
+        public void SetBool(string name, bool value) => bools[name] = value;
+
+        public bool GetBool(string name) => bools.TryGetValue(name, out var value) && value;
     }
 
     public class Sprite : Object { }
