@@ -18,8 +18,7 @@ public class point_sc : MonoBehaviour
     void FixedUpdate()
     {
 
-        Vector3 position = new Vector3(Speed, 0f, 0f);
-        transform.Translate(position);
+        transform.Translate(new Vector3(Speed, 0f, 0f));
         Destroy(gameObject, Lifetime);
 
 

@@ -86,9 +86,7 @@ public class spawn : MonoBehaviour
     {
 
         Shot.Play();
-        Vector3 positon = new Vector3(Point_Spawn.position.x, Point_Spawn.position.y, Point_Spawn.position.z);
-               
-        Instantiate(Point, positon , Quaternion.identity);
+        Instantiate(Point, Point_Spawn.position, Quaternion.identity);
 
 
     }
