@@ -12,10 +12,10 @@ public class gun_number : MonoBehaviour
     void Update()
     {
        
-        func();
+        act_gun();
     }
 
-    void func ()
+    void act_gun()
     {
         if ( number == PlayerPrefs.GetInt("equip_gun") )
         {
